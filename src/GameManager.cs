@@ -496,11 +496,12 @@ public class GameManager : MonoBehaviour
                 LevelManager.myScript.LevelObjs[LevelManager.myScript.Selected_Mission - 1].GetComponent<Level_Info>().Check_MissionStatus_Combo(Count_Combo);
             }
             GameScore = GameScore + (myScript.Temp_NearMiss * 100);
+            Count_TempTemp = 0;
         }
         else
         {
-            // A single near miss adds 100 times Count_TempTemp, normally 1 because the counter is
-            // cleared straight after.
+            // A single near miss adds 100 times Count_TempTemp, which is 1: the counter is cleared
+            // after every near miss, so a near miss after a combo adds 100 again.
             GameScore = GameScore + (myScript.Count_TempTemp * 100);
             Count_TempTemp = 0;
         }

@@ -13,10 +13,8 @@ public class LevelManager : MonoBehaviour
     void Awake()
     {
         myScript = this;
-    }
-
-    void Start()
-    {
+        // The default is given here, not in Start: GameManager turns this object on and reads the
+        // selection through Check_Mission straight away, before any Start runs.
         if (!PlayerPrefs.HasKey(MyGamePrefs.Selected_MissionNo))
         {
             PlayerPrefs.SetInt(MyGamePrefs.Selected_MissionNo, 1);
