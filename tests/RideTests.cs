@@ -85,10 +85,10 @@ public class RideTests
     [Fact]
     public void AlignTile_PlacesNormalTilesThenSpecialTilesThenTheSet()
     {
-        string[] nine = Enumerable.Repeat(new[] { "GameManager.AlignTile", "GameManager.CurrenTile.name" }, 9).SelectMany(c => c).ToArray();
-        Player ride = new Player(Ride(4, new[] { "wait 0.05", "GameManager.AlignTile", "GameManager.AlignTile", "GameManager.AlignTile",
-            "GameManager.DesignTiles[0].activeSelf", "GameManager.DesignTiles[0].transform.localPosition", "GameManager.DesignTiles[1].activeSelf", "load GamePlay" }
-            .Concat(nine).Append("GameManager.CurrenTile.transform.localPosition").ToArray()));
+        string[] place = { "GameManager.AlignTile", "GameManager.CurrenTile.name" };
+        string[] hidden = { "GameManager.DesignTiles[0].activeSelf", "GameManager.DesignTiles[0].transform.localPosition", "GameManager.DesignTiles[1].activeSelf" };
+        Player ride = new Player(Ride(4, new[] { "wait 0.05" }.Concat(Enumerable.Repeat(place, 3).SelectMany(c => c)).Concat(hidden)
+            .Concat(Enumerable.Repeat(place, 6).SelectMany(c => c)).Append("GameManager.CurrenTile.transform.localPosition").ToArray()));
 
         Assert.Equal("False", ride.Value("GameManager.DesignTiles[0].activeSelf"));
         Assert.Equal("(1000.00, 0.00, 0.00)", ride.Value("GameManager.DesignTiles[0].transform.localPosition"));
