@@ -27,7 +27,7 @@ public class HUDFPS : MonoBehaviour
         timeleft -= Time.deltaTime;
         // Adds time scale divided by frame time per frame, so the shown value falls when time is
         // slowed and is 0 while paused.
-        accum += Time.timeScale / Time.deltaTime;
+        accum += Time.deltaTime > 0 ? Time.timeScale / Time.deltaTime : 0;
         ++frames;
 
         // Interval ended - update GUI text and start new interval

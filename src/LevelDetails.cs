@@ -61,7 +61,7 @@ public class LevelDetails : MonoBehaviour
         else
         {
             Text_MissionTtl.color = Color.white;
-            iTween.ScaleTo(Text_HighScore.gameObject, iTween.Hash("x", 1, "y", 1.1, "time", 1f, "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
+            iTween.ScaleTo(Text_HighScore.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1f, "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
         }
     }
 }
