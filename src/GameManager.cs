@@ -178,23 +178,23 @@ public class GameManager : MonoBehaviour
         // value leaves GameMode at None with no setup.
         switch (Selected_GameMode)
         {
-            case 1:
+            case (int)GameModes.CareerMode:
                 GameMode = GameModes.CareerMode;
                 Assign_MissionMode();
                 break;
-            case 2:
+            case (int)GameModes.EndLessMode:
                 GameMode = GameModes.EndLessMode;
                 Assign_EndlessMode();
                 break;
-            case 3:
+            case (int)GameModes.TimeTrail:
                 GameMode = GameModes.TimeTrail;
                 Assign_TimeTrail();
                 break;
-            case 4:
+            case (int)GameModes.FreeRide:
                 // Free ride needs no mission, timer or lane setup.
                 GameMode = GameModes.FreeRide;
                 break;
-            case 5:
+            case (int)GameModes.DailyMissions:
                 GameMode = GameModes.DailyMissions;
                 Assign_DailyMissions();
                 break;
@@ -299,7 +299,7 @@ public class GameManager : MonoBehaviour
 
                 // Only the mission modes (1 and 5) check score targets; Selected_Mission is
                 // 1-based.
-                if (Selected_GameMode == 1 || Selected_GameMode == 5)
+                if (Selected_GameMode == (int)GameModes.CareerMode || Selected_GameMode == (int)GameModes.DailyMissions)
                 {
                     if (LevelManager.myScript != null)
                     {
@@ -476,7 +476,7 @@ public class GameManager : MonoBehaviour
         Temp_NearMiss++;
         Check_Combo();
 
-        if (Selected_GameMode == 1 || Selected_GameMode == 5)
+        if (Selected_GameMode == (int)GameModes.CareerMode || Selected_GameMode == (int)GameModes.DailyMissions)
         {
             LevelManager.myScript.LevelObjs[LevelManager.myScript.Selected_Mission - 1].GetComponent<Level_Info>().Check_MissionStatus_OverTake(Count_NearMiss);
         }
@@ -491,7 +491,7 @@ public class GameManager : MonoBehaviour
         {
             Activate_Combo();
             Count_Combo++;
-            if (Selected_GameMode == 1 || Selected_GameMode == 5)
+            if (Selected_GameMode == (int)GameModes.CareerMode || Selected_GameMode == (int)GameModes.DailyMissions)
             {
                 LevelManager.myScript.LevelObjs[LevelManager.myScript.Selected_Mission - 1].GetComponent<Level_Info>().Check_MissionStatus_Combo(Count_Combo);
             }
@@ -592,14 +592,14 @@ public class GameManager : MonoBehaviour
     }
     public void Call_Next()
     {
-        if (Selected_GameMode == 1)
+        if (Selected_GameMode == (int)GameModes.CareerMode)
         {
             MyGamePrefs.Is_CameFromMC = true;
 
             LoadingManager.SceneName = "Menu_MR";
             Application.LoadLevel("Loading");
         }
-        else if (Selected_GameMode == 5)
+        else if (Selected_GameMode == (int)GameModes.DailyMissions)
         {
             MyGamePrefs.Is_CameFromMC = false;
 

@@ -60,7 +60,7 @@ public class Level_Info : MonoBehaviour
         Is_Completed = true;
         // A career mission reached opens the next one; Selected_Mission is 1-based.
         int Mission = LevelManager.myScript.Selected_Mission;
-        if (GameManager.myScript.Selected_GameMode == 1 && PlayerPrefs.GetInt(MyGamePrefs.Unlkd_Missions) <= Mission)
+        if (GameManager.myScript.Selected_GameMode == (int)GameManager.GameModes.CareerMode && PlayerPrefs.GetInt(MyGamePrefs.Unlkd_Missions) <= Mission)
         {
             PlayerPrefs.SetInt(MyGamePrefs.Unlkd_Missions, Mission + 1);
         }

@@ -22,7 +22,7 @@ public class ScoreManager : MonoBehaviour
         Text_Combo.text = string.Empty + Game.Count_Combo;
 
         // Only a higher score replaces the stored one.
-        if (Game.Selected_GameMode == 1)
+        if (Game.Selected_GameMode == (int)GameManager.GameModes.CareerMode)
         {
             string Key = MyGamePrefs.MissionHS[LevelManager.myScript.Selected_Mission - 1];
             if (Game.GameScore > PlayerPrefs.GetInt(Key))
