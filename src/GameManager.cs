@@ -684,15 +684,15 @@ public class GameManager : MonoBehaviour
         // Complete and fail both raise the stored level counter, so prompts follow the number of
         // finished runs rather than mission numbers.
         PlayerPrefs.SetInt(MyGamePrefs.lvlnumber, PlayerPrefs.GetInt(MyGamePrefs.lvlnumber) + 1);
-        Value = PlayerPrefs.GetInt(MyGamePrefs.lvlnumber);
+        LevelNumber = PlayerPrefs.GetInt(MyGamePrefs.lvlnumber);
 
         for (int i = 0; i < GameConfigs2015.ShareLevels_ex.Count; i++)
         {
-            print("ShareLevels : " + GameConfigs2015.ShareLevels_ex[i] + " Value : " + Value);
+            print("ShareLevels : " + GameConfigs2015.ShareLevels_ex[i] + " Value : " + LevelNumber);
 
             // A popup opens when the counter equals one of the configured levels; the rate popup
             // is skipped once ratedone is "true".
-            if (GameConfigs2015.ShareLevels_ex[i] == Value)
+            if (GameConfigs2015.ShareLevels_ex[i] == LevelNumber)
             {
                 Invoke("Shareopen", 1);
             }
@@ -701,9 +701,9 @@ public class GameManager : MonoBehaviour
 
         for (int i = 0; i < GameConfigs2015.RateLevels_ex.Count; i++)
         {
-            print("ShareLevels : " + GameConfigs2015.RateLevels_ex[i] + " Value : " + Value);
+            print("ShareLevels : " + GameConfigs2015.RateLevels_ex[i] + " Value : " + LevelNumber);
 
-            if (GameConfigs2015.RateLevels_ex[i] == Value && PlayerPrefs.GetString(MyGamePrefs.ratedone) == "false")
+            if (GameConfigs2015.RateLevels_ex[i] == LevelNumber && PlayerPrefs.GetString(MyGamePrefs.ratedone) == "false")
             {
                 Invoke("rateopen", 1);
             }
@@ -711,7 +711,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    int Value;
+    int LevelNumber;
     void Shareopen()
     {
         iTween.ScaleTo(sharePopUp.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic));
