@@ -715,12 +715,12 @@ public class GameManager : MonoBehaviour
     void Shareopen()
     {
         iTween.ScaleTo(sharePopUp.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic));
-        Sharetext.text = (GameConfigs2015.Share_text);
+        Sharetext.text = GameConfigs2015.Share_text;
     }
     void rateopen()
     {
         iTween.ScaleTo(ratePopUp.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic));
-        Ratetext.text = (GameConfigs2015.Rate_text);
+        Ratetext.text = GameConfigs2015.Rate_text;
     }
 
 
